@@ -7,7 +7,6 @@ using UnityEngine;
 using R2API;
 using R2API.Utils;
 using RoR2;
-using RoR2.Items;
 using EntityStates;
 using BepInEx.Configuration;
 using EntityStates.QuestVolatileBattery;
