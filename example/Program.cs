@@ -10,7 +10,7 @@ body.inventory.GiveItem(RoR2Content.Items.SecondarySkillMagazine, int.Parse(args
 body.inventory.GiveItem(RoR2Content.Items.AlienHead, int.Parse(args[1]));
 body.RecalculateStats();
 SkillLocator skills = body.skillLocator;
-Console.WriteLine($"cooldownScale {skills.secondary.cooldownScale}, flatCooldownReduction {skills.primary.flatCooldownReduction} {skills.secondary.flatCooldownReduction} {skills.utility.flatCooldownReduction} {skills.special.flatCooldownReduction}");
+Console.WriteLine($"cooldownScale {skills.secondary.cooldownScale}, flatCooldownReduction {skills.special.flatCooldownReduction}");
 
 CharacterBody carrier = new CharacterBody();
 carrier.inventory.SetEquipmentIndex(0);
@@ -19,4 +19,4 @@ countDown.Detonate();
 BlastAttack.fired.ForEach(blast => Console.WriteLine($"blast: damage {blast.baseDamage}, procCoefficient {blast.procCoefficient}, radius {blast.radius}"));
 Console.WriteLine($"equipment {carrier.inventory.currentEquipmentIndex}, state {countDown.outer.state?.GetType().Name}");
 Console.WriteLine($"Seed {RoR2Content.Items.Seed.tier}, icon {RoR2Content.Items.Seed.pickupIconSprite?.name}");
-Console.WriteLine(string.Join("\n", Language.GetString("ITEM_SECONDARYSKILLMAGAZINE_PICKUP"), Language.GetString("ITEM_SECONDARYSKILLMAGAZINE_DESC"), Language.GetString("ITEM_ALIENHEAD_DESC")));
+Console.WriteLine(Language.GetString("ITEM_SECONDARYSKILLMAGAZINE_DESC") + "\n" + Language.GetString("ITEM_ALIENHEAD_DESC"));

@@ -1,4 +1,4 @@
-// Stand-in for MMHOOK's On. hooks: the game's method runs through them, the last added outermost.
+// Stand-in for MMHOOK's On. hooks: the last added runs outermost.
 namespace On.RoR2
 {
     public static class CharacterBody

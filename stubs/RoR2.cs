@@ -13,7 +13,7 @@ namespace RoR2
         public void RecalculateStats() => On.RoR2.CharacterBody.Run(this);
     }
 
-    public class Inventory
+    public class Inventory : Object
     {
         private readonly Dictionary<ItemDef, int> itemStacks = new Dictionary<ItemDef, int>();
         public EquipmentIndex currentEquipmentIndex = EquipmentIndex.None;
@@ -27,7 +27,7 @@ namespace RoR2
         public GenericSkill primary = new GenericSkill(), secondary = new GenericSkill(), utility = new GenericSkill(), special = new GenericSkill();
     }
 
-    public class GenericSkill
+    public class GenericSkill : Object
     {
         public float cooldownScale = 1f, flatCooldownReduction;
     }

@@ -1,5 +1,4 @@
 // Stand-in for Unity, the engine: objects, asset bundles and vectors.
-using System;
 
 namespace UnityEngine
 {
@@ -28,15 +27,6 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random random = new System.Random();
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                double z = random.NextDouble() * 2 - 1, angle = random.NextDouble() * 2 * Math.PI, r = Math.Sqrt(1 - z * z);
-                return new Vector3 { x = (float)(r * Math.Cos(angle)), y = (float)(r * Math.Sin(angle)), z = (float)z };
-            }
-        }
+        public static Vector3 onUnitSphere => new Vector3 { z = 1f };
     }
 }

@@ -53,6 +53,12 @@ namespace HIT.Tests
         {
             SkillLocator skills = Skills(RoR2Content.Items.AlienHead);
             Assert.All(new[] { skills.primary, skills.secondary, skills.utility, skills.special }, skill => Assert.Equal(6f, skill.flatCooldownReduction));
+            new CharacterBody { inventory = null }.RecalculateStats();
+            CharacterBody body = new CharacterBody { skillLocator = { secondary = null } };
+            body.inventory.GiveItem(RoR2Content.Items.AlienHead, 1);
+            body.inventory.GiveItem(RoR2Content.Items.SecondarySkillMagazine, 1);
+            body.RecalculateStats();
+            Assert.Equal(2f, body.skillLocator.primary.flatCooldownReduction);
         }
 
         [Fact]

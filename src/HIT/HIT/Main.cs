@@ -146,18 +146,22 @@ namespace HIT
             On.RoR2.CharacterBody.RecalculateStats += (orig, self) =>
             {
                 orig(self);
+                if (!self.inventory)
+                {
+                    return;
+                }
                 int count = self.inventory.GetItemCount(RoR2Content.Items.SecondarySkillMagazine);
                 int count3 = self.inventory.GetItemCount(RoR2Content.Items.AlienHead);
                 if (count > 0 && EnableBMChanges.Value == true)
                 {
-                    self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * (float)count;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * (float)count;
                 }
                 if (count3 > 0 && EnableAHChanges.Value == true)
                 {
-                    self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
+                    if (self.skillLocator.primary) self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
+                    if (self.skillLocator.utility) self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
+                    if (self.skillLocator.special) self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
                 }
             };
             AddTokens();
