@@ -154,14 +154,14 @@ namespace HIT
                 int count3 = self.inventory.GetItemCount(RoR2Content.Items.AlienHead);
                 if (count > 0 && EnableBMChanges.Value == true)
                 {
-                    if (self.skillLocator.secondary) self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * (float)count;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * count;
                 }
                 if (count3 > 0 && EnableAHChanges.Value == true)
                 {
-                    if (self.skillLocator.primary) self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    if (self.skillLocator.secondary) self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    if (self.skillLocator.utility) self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
-                    if (self.skillLocator.special) self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * (float)count3;
+                    if (self.skillLocator.primary) self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * count3;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * count3;
+                    if (self.skillLocator.utility) self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * count3;
+                    if (self.skillLocator.special) self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * count3;
                 }
             };
             AddTokens();
