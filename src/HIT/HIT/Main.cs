@@ -111,10 +111,10 @@ namespace HIT
                        return;
                    }
                    Vector3 corePosition = self.networkedBodyAttachment.attachedBody.corePosition;
-                   float num = 0f;
+                   float damage = 0f;
                    if (self.attachedHealthComponent)
                    {
-                       num = self.attachedHealthComponent.fullCombinedHealth * FADmgCo.Value;
+                       damage = self.attachedHealthComponent.fullCombinedHealth * FADmgCo.Value;
                    }
                    EffectManager.SpawnEffect(CountDown.explosionEffectPrefab, new EffectData
                    {
@@ -129,7 +129,7 @@ namespace HIT
                        attacker = self.networkedBodyAttachment.attachedBodyObject,
                        inflictor = self.networkedBodyAttachment.gameObject,
                        damageColorIndex = DamageColorIndex.Item,
-                       baseDamage = num,
+                       baseDamage = damage,
                        baseForce = 5000f,
                        bonusForce = Vector3.zero,
                        attackerFiltering = AttackerFiltering.AlwaysHit,
@@ -150,18 +150,18 @@ namespace HIT
                 {
                     return;
                 }
-                int count = self.inventory.GetItemCount(RoR2Content.Items.SecondarySkillMagazine);
-                int count3 = self.inventory.GetItemCount(RoR2Content.Items.AlienHead);
-                if (count > 0 && EnableBMChanges.Value == true)
+                int bmCount = self.inventory.GetItemCount(RoR2Content.Items.SecondarySkillMagazine);
+                int ahCount = self.inventory.GetItemCount(RoR2Content.Items.AlienHead);
+                if (bmCount > 0 && EnableBMChanges.Value == true)
                 {
-                    if (self.skillLocator.secondary) self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * count;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.cooldownScale *= 1f - BMSecondaryCDR.Value * bmCount;
                 }
-                if (count3 > 0 && EnableAHChanges.Value == true)
+                if (ahCount > 0 && EnableAHChanges.Value == true)
                 {
-                    if (self.skillLocator.primary) self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * count3;
-                    if (self.skillLocator.secondary) self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * count3;
-                    if (self.skillLocator.utility) self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * count3;
-                    if (self.skillLocator.special) self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * count3;
+                    if (self.skillLocator.primary) self.skillLocator.primary.flatCooldownReduction += AHFlatCDR.Value * ahCount;
+                    if (self.skillLocator.secondary) self.skillLocator.secondary.flatCooldownReduction += AHFlatCDR.Value * ahCount;
+                    if (self.skillLocator.utility) self.skillLocator.utility.flatCooldownReduction += AHFlatCDR.Value * ahCount;
+                    if (self.skillLocator.special) self.skillLocator.special.flatCooldownReduction += AHFlatCDR.Value * ahCount;
                 }
             };
             AddTokens();
